@@ -173,6 +173,8 @@ public class Liturgie
         int rr = dmr.Year;
         double velikono = MJDvelk(rr); 
         double vanoce = MJDout(24, 12, rr);
+        // Christ the King: 28 days before the fourth Sunday of Advent, the Sunday on or before 24 December.
+        R = (int)vanoce - dentmjd((int)vanoce) - 28;
         double mjdvanoce = MJDout(13, 1, rr);
         // Steps back from 13 January to the Sunday on or before it. That Sunday ends the Christmas
         // season.

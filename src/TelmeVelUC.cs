@@ -167,7 +167,7 @@ namespace NorreTec
 		
 		private void LoadLicence()
 		{
-			PublicViolation.GetLicense();
+			LicenceOK = PublicViolation.GetLicense();
 		}
 		
 		

@@ -904,15 +904,14 @@ namespace NorreTec
 
 		private void buttonLeft_Click(object sender, System.EventArgs e)
 		{
-			// The month changes by 30 days, not one calendar month. From 31 January in a non-leap
-			// year this lands on 2 March.
-			StartDate -= new TimeSpan(30, 0, 0, 0);
+			// One calendar month; AddMonths keeps the day within the shorter month.
+			StartDate = StartDate.AddMonths(-1);
 			Invalidate(true);
 		}
 
 		private void buttonRight_Click(object sender, System.EventArgs e)
 		{
-			StartDate += new TimeSpan(30, 0, 0, 0);
+			StartDate = StartDate.AddMonths(1);
 			Invalidate(true);
 		}
 		#endregion

@@ -596,15 +596,15 @@ namespace NorreTec
 
         private void buttonLeft_Click(object sender, EventArgs e)
         {
-            // Moves by 365 days; the painted year is taken from StartDate.Year.
-            this.StartDate = this.StartDate - new TimeSpan(365, 0, 0, 0);
+            // Moves by one calendar year; the painted year is taken from StartDate.Year.
+            this.StartDate = this.StartDate.AddYears(-1);
 
             this.Invalidate(true);
         }
 
         private void buttonRight_Click(object sender, EventArgs e)
         {
-            this.StartDate = this.StartDate + new TimeSpan(365, 0, 0, 0);
+            this.StartDate = this.StartDate.AddYears(1);
 
             this.Invalidate(true);
         }

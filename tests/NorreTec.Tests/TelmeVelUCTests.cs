@@ -1,0 +1,149 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using NorreTec;
+using Xunit;
+
+// The library keeps its language, tables and the month view's selection in static fields.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace NorreTec.Tests
+{
+	public class TelmeVelUCTests
+	{
+		static T Find<T>(Control root, Func<T, bool> match) where T : Control
+		{
+			foreach (Control c in root.Controls)
+			{
+				T t = c as T;
+				if (t != null && match(t)) return t;
+				t = Find(c, match);
+				if (t != null) return t;
+			}
+			return null;
+		}
+
+		static void Click(Button b)
+		{
+			typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(b, new object[] { EventArgs.Empty });
+		}
+
+		static DateTime Shown(Control view)
+		{
+			return (DateTime)view.GetType().GetField("m_StartDate", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+		}
+
+		static void AssertSelectedEverywhere(TelmeVelUC uc, DateTime dt)
+		{
+			Assert.Equal(dt, Find<jhKalendarRok>(uc, v => true).GetSelected());
+			Assert.Equal(dt, Find<jhKalendarMesic>(uc, v => true).GetSelected());
+			Assert.Equal(dt, Find<jhKalendarTyden>(uc, v => true).GetSelected());
+		}
+
+		class Host : Form
+		{
+			public int Refreshed = 0;
+			public void SetTexts() { Refreshed++; }
+		}
+
+		[Fact]
+		public void SelectDay_is_shown_in_all_views_and_reported_by_GetInfo()
+		{
+			TelmeVelUC uc = new TelmeVelUC();
+			uc.SetLang((int)EnumJazyky.UK);
+			DateTime dt = new DateTime(2026, 3, 15);
+			uc.SelectDay(dt);
+			AssertSelectedEverywhere(uc, dt);
+			Assert.Equal("( Today: " + DateTime.Now.ToShortDateString() + "  -  Selected day: " + dt.ToShortDateString() + " )   ", uc.GetInfo());
+		}
+
+		[Fact]
+		public void FindName_selects_the_name_day_of_the_selected_year_or_changes_nothing()
+		{
+			TelmeVelUC uc = new TelmeVelUC();
+			uc.SetLang((int)EnumJazyky.CZ);
+			uc.SelectDay(new DateTime(2027, 1, 10));
+			Assert.True(uc.FindName("václav"));
+			AssertSelectedEverywhere(uc, new DateTime(2027, 9, 28));
+
+			Assert.False(uc.FindName("Qwxzq"));
+			AssertSelectedEverywhere(uc, new DateTime(2027, 9, 28));
+		}
+
+		[Fact]
+		public void National_holiday_and_name_day_are_found_in_the_language_set()
+		{
+			TelmeVelUC uc = new TelmeVelUC();
+			uc.SetLang((int)EnumJazyky.SK);
+			uc.SelectDay(new DateTime(2025, 2, 2));
+			Assert.True(uc.FindName("Ľudmila"));
+			AssertSelectedEverywhere(uc, new DateTime(2025, 9, 16));
+			Assert.True(uc.FindName("Ústavy"));
+			AssertSelectedEverywhere(uc, new DateTime(2025, 9, 1));
+			Assert.Equal("Deň Ústavy Slovenskej republiky", StatniSvatek.Get(new DateTime(2025, 9, 1)).Jmeno);
+		}
+
+		[Fact]
+		public void Language_switch_translates_tabs_texts_and_refreshes_the_host()
+		{
+			Host host = new Host();
+			TelmeVelUC uc = new TelmeVelUC();
+			host.Controls.Add(uc);
+			TabControl tabs = Find<TabControl>(uc, t => true);
+
+			uc.SetLang((int)EnumJazyky.DE);
+			uc.SetTexts();
+			Assert.Equal(1, uc.GetLang());
+			Assert.Equal(new[] { "Jahr", "Monat", "Woche" }, new[] { tabs.TabPages[0].Text, tabs.TabPages[1].Text, tabs.TabPages[2].Text });
+			Assert.Equal("Dezember", uc.TranslateT("December"));
+			Assert.Equal("Sonntag", Translate.T("neděle"));
+			Assert.Equal("Kein Eintrag", uc.TranslateT("Kein Eintrag"));
+			Assert.Equal(1, host.Refreshed);
+
+			Find<ComboBox>(uc, c => true).SelectedIndex = (int)EnumJazyky.PL;
+			Assert.Equal((int)EnumJazyky.PL, uc.GetLang());
+			Assert.Equal("Tydzień", tabs.TabPages[2].Text);
+			Assert.Equal(2, host.Refreshed);
+		}
+
+		[Fact]
+		public void Licence_dialog_accepts_only_the_right_key()
+		{
+			Licence l = new Licence();
+			l.right = "40321";
+			TextBox key = Find<TextBox>(l, t => !t.ReadOnly);
+			Button ok = Find<Button>(l, b => b.Text == "OK");
+			key.Text = "40322";
+			Click(ok);
+			Assert.False(l.ok);
+			key.Text = "40321";
+			Click(ok);
+			Assert.True(l.ok);
+		}
+
+		[Fact]
+		public void Month_arrows_step_one_calendar_month()
+		{
+			TelmeVelUC uc = new TelmeVelUC();
+			jhKalendarMesic mesic = Find<jhKalendarMesic>(uc, v => true);
+			uc.SelectDay(new DateTime(2026, 1, 31));
+			Click(Find<Button>(mesic, b => b.Text == ">>"));
+			Assert.Equal("2026-02", Shown(mesic).ToString("yyyy-MM"));
+			uc.SelectDay(new DateTime(2026, 3, 31));
+			Click(Find<Button>(mesic, b => b.Text == "<<"));
+			Assert.Equal("2026-02", Shown(mesic).ToString("yyyy-MM"));
+		}
+
+		[Fact]
+		public void Year_arrows_step_one_calendar_year()
+		{
+			TelmeVelUC uc = new TelmeVelUC();
+			jhKalendarRok rok = Find<jhKalendarRok>(uc, v => true);
+			uc.SelectDay(new DateTime(2028, 12, 31));
+			Click(Find<Button>(rok, b => b.Text == "<<"));
+			Assert.Equal(2027, Shown(rok).Year);
+			Click(Find<Button>(rok, b => b.Text == ">>"));
+			Assert.Equal(2028, Shown(rok).Year);
+		}
+	}
+}
