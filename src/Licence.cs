@@ -115,7 +115,7 @@ namespace NorreTec
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
 			this.Name = "Licence";
-			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "Licence";
 			this.Load += new System.EventHandler(this.Licence_Load);
 			this.ResumeLayout(false);

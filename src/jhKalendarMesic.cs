@@ -939,10 +939,10 @@ namespace NorreTec
 		// Vypocita jmeniny
 		private void timer2_Tick(object sender, System.EventArgs e)
 		{
-			// Timer2 uses the default WinForms interval of 100 ms. It recomputes the name days
-			// only when the year shown changes, including when the user pages across a year
-			// boundary.
-			if (LastYear != StartDate.Year)
+			// Timer2 uses the default WinForms interval of 100 ms. While this view is shown, it
+			// recomputes the feasts when the shared table holds another year or language, including
+			// when the user pages across a year boundary.
+			if (Visible && Liturgie.CheckYear(StartDate.Year))
 			{
 				LastYear = StartDate.Year;
 				Liturgie.SetYear(LastYear);

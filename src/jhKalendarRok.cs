@@ -631,9 +631,9 @@ namespace NorreTec
         }
         private void timer2_Tick(object sender, EventArgs e)
         {
-            // Polls at the timer's default interval. Liturgie.SetYear is called only when the
-            // shown year differs from the last one handled, then the control repaints.
-            if (this.LastYear != this.StartDate.Year)
+            // Polls at the timer's default interval. While this view is shown, Liturgie.SetYear is
+            // called when the shared table holds another year or language, then the control repaints.
+            if (this.Visible && Liturgie.CheckYear(this.StartDate.Year))
             {
                 LastYear = StartDate.Year;
                 Liturgie.SetYear(this.LastYear);

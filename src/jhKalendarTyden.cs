@@ -771,12 +771,12 @@ namespace NorreTec
         }
 
         /// <summary>
-        /// When StartDate crosses into another year, Liturgie is pointed at that year and the
-        /// control is repainted. LastYear starts at -1, so the first tick always triggers this.
+        /// While this view is shown and the shared table holds another year or language, Liturgie
+        /// is pointed at the year of StartDate and the control is repainted.
         /// </summary>
         private void timer2_Tick(object sender, EventArgs e)
         {
-            if (LastYear != StartDate.Year)
+            if (Visible && Liturgie.CheckYear(StartDate.Year))
             {
                 LastYear = StartDate.Year;
                 Liturgie.SetYear(LastYear);
