@@ -28,6 +28,12 @@ namespace NorreTec.Tests
 			typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(b, new object[] { EventArgs.Empty });
 		}
 
+		static void Pump()
+		{
+			DateTime end = DateTime.Now.AddSeconds(1);
+			while (DateTime.Now < end) Application.DoEvents();
+		}
+
 		static DateTime Shown(Control view)
 		{
 			return (DateTime)view.GetType().GetField("m_StartDate", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
@@ -132,6 +138,25 @@ namespace NorreTec.Tests
 			uc.SelectDay(new DateTime(2026, 3, 31));
 			Click(Find<Button>(mesic, b => b.Text == "<<"));
 			Assert.Equal("2026-02", Shown(mesic).ToString("yyyy-MM"));
+		}
+
+		[Fact]
+		public void Feasts_follow_the_year_and_language_of_the_shown_view()
+		{
+			Form host = new Form();
+			TelmeVelUC uc = new TelmeVelUC();
+			host.Controls.Add(uc);
+			host.Show();
+			uc.SelectDay(new DateTime(2030, 11, 20));
+			Pump();
+			// The hidden month view pages into 2031; the shown year view stays on 2030.
+			Button right = Find<Button>(Find<jhKalendarMesic>(uc, v => true), b => b.Text == ">>");
+			Click(right);
+			Click(right);
+			uc.SetLang((int)EnumJazyky.PL);
+			Pump();
+			host.Close();
+			Assert.Equal("1. niedziela Adwentu (cykl czytań C)", KrestanskejSvatek.Get(new DateTime(2030, 12, 1)).Jmeno);
 		}
 
 		[Fact]
