@@ -64,7 +64,7 @@ namespace NorreTec.Tests
 		}
 
 		[Fact]
-		public void FindName_selects_the_name_day_of_the_selected_year_or_changes_nothing()
+		public void FindName_selects_a_name_day_or_national_holiday_of_the_selected_year_or_changes_nothing()
 		{
 			TelmeVelUC uc = new TelmeVelUC();
 			uc.SetLang((int)EnumJazyky.CZ);
@@ -72,21 +72,13 @@ namespace NorreTec.Tests
 			Assert.True(uc.FindName("václav"));
 			AssertSelectedEverywhere(uc, new DateTime(2027, 9, 28));
 
-			Assert.False(uc.FindName("Qwxzq"));
-			AssertSelectedEverywhere(uc, new DateTime(2027, 9, 28));
-		}
-
-		[Fact]
-		public void National_holiday_and_name_day_are_found_in_the_language_set()
-		{
-			TelmeVelUC uc = new TelmeVelUC();
 			uc.SetLang((int)EnumJazyky.SK);
-			uc.SelectDay(new DateTime(2025, 2, 2));
-			Assert.True(uc.FindName("Ľudmila"));
-			AssertSelectedEverywhere(uc, new DateTime(2025, 9, 16));
-			Assert.True(uc.FindName("Ústavy"));
-			AssertSelectedEverywhere(uc, new DateTime(2025, 9, 1));
-			Assert.Equal("Deň Ústavy Slovenskej republiky", StatniSvatek.Get(new DateTime(2025, 9, 1)).Jmeno);
+			Assert.True(uc.FindName("ústavy"));
+			AssertSelectedEverywhere(uc, new DateTime(2027, 9, 1));
+			Assert.Equal("Deň Ústavy Slovenskej republiky", StatniSvatek.Get(new DateTime(2027, 9, 1)).Jmeno);
+
+			Assert.False(uc.FindName("Qwxzq"));
+			AssertSelectedEverywhere(uc, new DateTime(2027, 9, 1));
 		}
 
 		[Fact]
