@@ -96,6 +96,8 @@ namespace NorreTec.Tests
 			Assert.Equal("Dezember", uc.TranslateT("December"));
 			Assert.Equal("Sonntag", Translate.T("neděle"));
 			Assert.Equal("Kein Eintrag", uc.TranslateT("Kein Eintrag"));
+			typeof(TelmeVelUC).GetMethod("SetIconText", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(uc, new object[] { new DateTime(2026, 12, 25) });
+			Assert.Contains("Kirchlicher Feiertag: ERSTER WEIHNACHTSTAG", uc.IconText);
 			Assert.Equal(1, host.Refreshed);
 
 			Find<ComboBox>(uc, c => true).SelectedIndex = (int)EnumJazyky.PL;
