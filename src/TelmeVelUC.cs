@@ -230,7 +230,9 @@ namespace NorreTec
 				while (im.MoveNext())
 				{
 					LidskejSvatek l = im.Value as LidskejSvatek;
-					if (l != null && l.Jmeno.IndexOf(name, System.StringComparison.CurrentCultureIgnoreCase) >= 0)
+					// A 29 February entry is passed over in a year that has no such day.
+					if (l != null && l.Jmeno.IndexOf(name, System.StringComparison.CurrentCultureIgnoreCase) >= 0
+						&& l.Den.Day <= DateTime.DaysInMonth(jhKalendarMesic1.GetSelected().Year, l.Den.Month))
 					{
 						// Only the month and day come from the entry. The year is taken from the
 						// month view's current selection.
@@ -294,7 +296,7 @@ namespace NorreTec
 			}
 			// Line breaks are added only between parts that are present, so the text never starts
 			// with an empty line.
-			if (svatek!=null && ksvatek !=null)
+			if (svatek!=null && ksvatek !=null && ksvatek.Jmeno != "")
 				ss += "\r\n";
 			if (ksvatek != null && ksvatek.Jmeno != "")
 			{
@@ -302,7 +304,7 @@ namespace NorreTec
 			}
 			if (jmena != null)
 			{
-				if (svatek != null || ksvatek != null)
+				if (ss != "")
 					ss += "\r\n";
 				ss = ss + Translate.T("Name day : ") + jmena.VsechnyJmena;
 			}

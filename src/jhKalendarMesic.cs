@@ -13,7 +13,7 @@ namespace NorreTec
 	public class jhKalendarMesic : System.Windows.Forms.UserControl
 	{
 		private const int MaxCols = 7;
-		private const int MaxRows = 7;
+		private const int MaxRows = 8;
 
 		private ToolTip tooltip = new ToolTip();
 
@@ -491,6 +491,7 @@ namespace NorreTec
 			if (disposing && components != null) 
 			{
 				components.Dispose();
+				tooltip.Dispose();
 			}
 			base.Dispose(disposing);
 		}
@@ -534,7 +535,7 @@ namespace NorreTec
 			}
 			for (int i = 0; i < MaxRows; i++)
 			{
-				// With a height of 174, h is 1.73 and each row is (int)24.71 = 24 px, so rHeight
+				// With a height of 174, h is 1.73 and each row is (int)21.63 = 21 px, so rHeight
 				// is 168.
 				RowSizes[i] = (int)(100.0 / MaxRows * h);
 				rHeight += RowSizes[i];
@@ -564,7 +565,7 @@ namespace NorreTec
 					// Zjistim nejvetsi velikost pisma do vsech obdelniku
 					FontSize = Math.Min(FontSize, (int)(Rects[j, i].Height * 0.66) - 2);
 					// The width limit usually decides the size. A 13 px cell gives 13 / 2.5 - 2 =
-					// 3.2, so FontSize is 3, while the 24 px height would allow 13.
+					// 3.2, so FontSize is 3, while the 21 px height would allow 11.
 					FontSize = Math.Min(FontSize, (int)(Rects[j, i].Width / 2.5 - 2.0));
 				}
 				x += ColSizes[i];
@@ -582,9 +583,10 @@ namespace NorreTec
 			{
 				for (int j = 0; j < MaxCols; j++)
 				{
-					g.DrawRectangle(p, Rects[j, i]);
+					g.DrawRectangle(p, Rects[i, j]);
 				}
 			}
+			p.Dispose();
 		}
 		/// <summary>
 		/// Vykresleni kalendare
@@ -644,7 +646,7 @@ namespace NorreTec
 				// Vypocitam si velikost fontu
 				fnt = new Font(this.Font.Name, (float)m_FontSize / 1.1f);
 				Font subFont = new Font(this.Font.Name, (float)(m_FontSize / 3.2));
-				Font liturgieFont = new Font(this.Font.Name, (float)(m_FontSize / 5));
+				Font liturgieFont = new Font(this.Font.Name, (float)m_FontSize / 5);
 
 				if (ShowButtons)
 				{
@@ -797,7 +799,7 @@ namespace NorreTec
 		{
 			foreach (Rectangle r in Rects)
 			{
-				if (e.X >= r.X && e.X <= r.X + r.Width && e.Y >= r.Y && e.Y <= r.Y + r.Height)
+				if (e.X >= r.X && e.X < r.X + r.Width && e.Y >= r.Y && e.Y < r.Y + r.Height)
 				{
 					// Header cells and empty cells have no entry in AktualniDny, so clicks on them
 					// are ignored.

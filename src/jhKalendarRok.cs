@@ -231,6 +231,7 @@ namespace NorreTec
             for (int c = 0; c < MaxCols; c++)
                 for (int r = 0; r < MaxRows; r++)
                     g.DrawRectangle(p, this.Rects[r, c]);
+            p.Dispose();
         }
 
         /// <summary>
@@ -481,9 +482,9 @@ namespace NorreTec
                 for (j = a.GetLowerBound(1); j <= n; j++)
                 {
                     System.Drawing.Rectangle r = a[i, j];
-                    // Edges are inclusive, so a point on a shared border falls in both
-                    // neighbouring cells.
-                    if (e.X >= r.X && e.X <= r.X + r.Width && e.Y >= r.Y && e.Y <= r.Y + r.Height)
+                    // The right and bottom edges belong to the next cell, so a point on a shared
+                    // border falls in one cell only.
+                    if (e.X >= r.X && e.X < r.X + r.Width && e.Y >= r.Y && e.Y < r.Y + r.Height)
                     {
                         // Klik do this.Rects[i, j]
                         if (this.AktualniDny[r] is DateTime)
@@ -657,6 +658,7 @@ namespace NorreTec
             if (disposing && (this.components != null))
             {
                 this.components.Dispose();
+                this.tooltip.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -411,6 +411,7 @@ namespace NorreTec
                     g.DrawRectangle(p, Rects[row, col]);
                 }
             }
+            p.Dispose();
         }
 
         /// <summary>
@@ -511,13 +512,13 @@ namespace NorreTec
                         if (DnyShort[i] == "Su")
                         {
                             g.FillRectangle(nedeleBackColor, Rects[i + 1, 0]);
-                            g.DrawString(String.Format("{0,2} {1}", dt.Day, Translate.T(DnyShort[i])), dofont, sobotaForeColor,
+                            g.DrawString(String.Format("{0,2} {1}", dt.Day, Translate.T(DnyShort[i])), dofont, nedeleForeColor,
                                 new RectangleF(Rects[i + 1, 0].X, Rects[i + 1, 0].Y, Rects[i + 1, 0].Width, Rects[i + 1, 0].Height), sfLiturgTopLeft);
                         }
                         else
                         {
                             g.FillRectangle(normalBackColor, Rects[i + 1, 0]);
-                            g.DrawString(String.Format("{0,2} {1}", dt.Day, Translate.T(DnyShort[i])), dofont, sobotaForeColor,
+                            g.DrawString(String.Format("{0,2} {1}", dt.Day, Translate.T(DnyShort[i])), dofont, blackBrush,
                                 new RectangleF(Rects[i + 1, 0].X, Rects[i + 1, 0].Y, Rects[i + 1, 0].Width, Rects[i + 1, 0].Height), sfLiturgTopLeft);
                         }
                     }
@@ -711,14 +712,14 @@ namespace NorreTec
         }
 
         /// <summary>
-        /// Hit-tests every cell against the map built in the last paint. Edges count as inside, so
-        /// a point on a shared border can match two cells.
+        /// Hit-tests every cell against the map built in the last paint. The right and bottom edges
+        /// belong to the next cell, so a point on a shared border matches one cell only.
         /// </summary>
         private void jhKalendarTyden_MouseDown(object sender, MouseEventArgs e)
         {
             foreach (Rectangle rF in Rects)
             {
-                if (e.X >= rF.X && e.X <= rF.X + rF.Width && e.Y >= rF.Y && e.Y <= rF.Y + rF.Height)
+                if (e.X >= rF.X && e.X < rF.X + rF.Width && e.Y >= rF.Y && e.Y < rF.Y + rF.Height)
                 {
                     // Header cells have no map entry, so clicks on them are ignored.
                     if (AktualniDny[rF] is DateTime)
@@ -798,6 +799,7 @@ namespace NorreTec
             if (disposing && (components != null))
             {
                 components.Dispose();
+                tooltip.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -135,6 +135,17 @@ namespace NorreTec.Tests
 		}
 
 		[Fact]
+		public void Month_view_at_default_size_draws_all_days_of_a_six_week_month()
+		{
+			jhKalendarMesic mesic = new jhKalendarMesic();
+			mesic.SelectDay(new DateTime(2026, 8, 15));
+			mesic.DrawToBitmap(new System.Drawing.Bitmap(mesic.Width, mesic.Height), mesic.ClientRectangle);
+			System.Collections.Hashtable dny = (System.Collections.Hashtable)typeof(jhKalendarMesic).GetField("AktualniDny", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(mesic);
+			Assert.Equal(31, dny.Count);
+			Assert.True(dny.ContainsValue(new DateTime(2026, 8, 31)));
+		}
+
+		[Fact]
 		public void Feasts_follow_the_year_and_language_of_the_shown_view()
 		{
 			Form host = new Form();
