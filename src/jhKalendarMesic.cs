@@ -8,7 +8,7 @@ using System.Collections;
 namespace NorreTec
 {
 	/// <summary>
-	/// jhKalendarMesic jednomìsíèní kalendáø
+	/// jhKalendarMesic jednoměsíční kalendář
 	/// </summary>
 	public class jhKalendarMesic : System.Windows.Forms.UserControl
 	{
@@ -23,48 +23,48 @@ namespace NorreTec
 		private int LastHour = DateTime.Now.Hour;
 		private System.Windows.Forms.Timer timer2;
 
-		// Požadované velikosti sloupcù/øádkù
+		// Požadované velikosti sloupců/řádků
 		private int[] ColSizes = new int[MaxCols];
 		private int[] RowSizes = new int[MaxRows];
-		// Pole obdelníkù pro sloupce/øádky
+		// Pole obdelníků pro sloupce/řádky
 		private System.Drawing.Rectangle[,] Rects = new Rectangle[MaxRows, MaxCols];
 		// Pole s názvy dní
 		private String[] Dny = new String[] { DayOfWeek.Monday.ToString(), DayOfWeek.Tuesday.ToString(), DayOfWeek.Wednesday.ToString(), DayOfWeek.Thursday.ToString(), DayOfWeek.Friday.ToString(), DayOfWeek.Saturday.ToString(), DayOfWeek.Sunday.ToString() };
 		// Pole s názvy dní
 		private String[] DnyShort = new String[] { DayOfWeek.Monday.ToString().Substring(0, 2), DayOfWeek.Tuesday.ToString().Substring(0, 2), DayOfWeek.Wednesday.ToString().Substring(0, 2), DayOfWeek.Thursday.ToString().Substring(0, 2), DayOfWeek.Friday.ToString().Substring(0, 2), DayOfWeek.Saturday.ToString().Substring(0, 2), DayOfWeek.Sunday.ToString().Substring(0, 2) };
-		// Názvy mìsícù
+		// Názvy měsíců
 		private String[] Mesice = new String[] { "January", "February", "March", "April", "May", "June", "July", "August", "September", "October", "November", "December" };
 
-		// Momentálnì viditelné státní svátky
+		// Momentálně viditelné státní svátky
 		System.Collections.Hashtable AktualniStatniSvatky = new System.Collections.Hashtable();
-		// Momentálnì viditelné kkøesanské svátky
+		// Momentálně viditelné křesťanské svátky
 		System.Collections.Hashtable AktualniKrestanskySvatky = new System.Collections.Hashtable();
-		// Momentálnì viditelné lidské svátky (jmeninový)
+		// Momentálně viditelné lidské svátky (jmeninový)
 		System.Collections.Hashtable AktualniLidskySvatky = new System.Collections.Hashtable();
-		// Momentálnì viditelné dny
+		// Momentálně viditelné dny
 		System.Collections.Hashtable AktualniDny = new System.Collections.Hashtable();
 
 		// Aktuální velikost fontu
 		private int m_FontSize = 12;
-		// Šíøka øádku
+		// Šířka řádku
 		private int rWidth = 0;
-		// Výška øádku
+		// Výška řádku
 		private int rHeight = 0;
 
 		// Poslední nakeshovany rok
 		private int LastYear = -1; // Pro správná jména
 
-		// Flag pro nastavení umístìní myší na správné datum po otevøení kalendáøe
+		// Flag pro nastavení umístění myší na správné datum po otevření kalendáře
 		private bool SetCurrPos = false;
 
-		// Kreslit/nekreslit jména pod èísly
+		// Kreslit/nekreslit jména pod čísly
 		private bool m_DrawNames = true;
 
 		// Zobrazit šipky vlevo a vpravo
 		private bool m_ShowButtons = true;
-		#region Barvy pro kalendáø
+		#region Barvy pro kalendář
 
-		// Barva møížky
+		// Barva mřížky
 		private Color m_GridColor = Color.Black;
 		// Barva pozadí dneška
 		private Color m_TodayBackColor = Color.LightBlue;
@@ -74,30 +74,30 @@ namespace NorreTec
 		private Color m_NormalBackColor = Color.White;
 		// Barva pozadí pro soboty
 		private Color m_SobotaBackColor = Color.LightBlue;
-		// Barva pozadí pro nedìle
+		// Barva pozadí pro neděle
 		private Color m_NedeleBackColor = Color.LightSalmon;
 		// Barva pozadí pro Dnešek
 		private Color m_DnesBackColor = Color.LightSkyBlue;
 		// Barva pozadí pro státní svátky
 		private Color m_StatniSvatekBackColor = Color.White;
-		// Barva pozadí pro køesanské svátky
+		// Barva pozadí pro křesťanské svátky
 		private Color m_KrestSvatekBackColor = Color.White;
 		// Barva písma normální
 		private Color m_NormalForeColor = Color.Black;
 		// Barva písma pro soboty
 		private Color m_SobotaForeColor = Color.Black;
-		// Barva písma pro nedìle
+		// Barva písma pro neděle
 		private Color m_NedeleForeColor = Color.Black;
 		// Barva písma pro Dnešek
 		private Color m_DnesForeColor = Color.Black;
 		// Barva písma pro státní svátky
 		private Color m_StatniSvatekForeColor = Color.Green;
-		// Barva písma pro køesanské svátky
+		// Barva písma pro křesťanské svátky
 		private Color m_KrestSvatekForeColor = Color.Salmon;
 		#endregion
 
-		// Zobrazovaný mìsíc
-		// Zaèátek mìsíce ke zobrazení
+		// Zobrazovaný měsíc
+		// Začátek měsíce ke zobrazení
 		private DateTime m_StartDate = DateTime.Now;
 
 		// Dnešní datum
@@ -202,9 +202,9 @@ namespace NorreTec
 		}
 		#endregion
 		#region Barvy
-		#region Møížka, okraje okolo dne
+		#region Mřížka, okraje okolo dne
 		/// <summary>
-		/// Barva møížky
+		/// Barva mřížky
 		/// </summary>
 		public Color GridColor
 		{
@@ -276,7 +276,7 @@ namespace NorreTec
 			}
 		}
 		/// <summary>
-		/// Barva pozadí pro nedìle
+		/// Barva pozadí pro neděle
 		/// </summary>
 		public Color NedeleBackColor
 		{
@@ -318,7 +318,7 @@ namespace NorreTec
 			}
 		}
 		/// <summary>
-		/// Barva pozadí pro kœesanské svátky
+		/// Barva pozadí pro křesťanské svátky
 		/// </summary>
 		public Color KrestSvatekBackColor
 		{
@@ -362,7 +362,7 @@ namespace NorreTec
 			}
 		}
 		/// <summary>
-		/// Barva písma pro nedìle
+		/// Barva písma pro neděle
 		/// </summary>
 		public Color NedeleForeColor
 		{
@@ -404,7 +404,7 @@ namespace NorreTec
 			}
 		}
 		/// <summary>
-		/// Barva písma pro køesanské svátky
+		/// Barva písma pro křesťanské svátky
 		/// </summary>
 		public Color KrestSvatekForeColor
 		{
@@ -781,7 +781,7 @@ namespace NorreTec
 			{
 			}
 		}
-		#region Usercontorol events
+		#region UserControl events
 
 		private void jhKalendarMesic_Paint(object sender, PaintEventArgs e)
 		{
