@@ -179,10 +179,10 @@ public class Liturgie
         // Steps back from 13 January to the Sunday on or before it. That Sunday ends the Christmas
         // season.
         double krest = mjdvanoce - (mjdvanoce - 4) % 7;
-        double krol = 35 + R;
-        if (vanoce + 1 == krol) 
+        double rodina = 35 + R;
+        if (vanoce + 1 == rodina) 
         {
-            krol = vanoce + 6;
+            rodina = vanoce + 6;
         }
         DOB = "MEZ";
         double NED = 0;
@@ -347,7 +347,7 @@ public class Liturgie
         //Pohyblive svatky.
         if (a == krest) SVA = "Křest Páně";
         if (a == vanoce + 1) SVA = "BOŽÍ HOD VÁNOČNÍ";
-        if (a == krol) SVA = "Svátek sv. Rodiny";
+        if (a == rodina) SVA = "Svátek sv. Rodiny";
         if (dd == 1 && mm == 1) SVA = "Slavnost Panny Marie, Matky Boží";
         if (dd == 15 && mm == 8) SVA = "Slavnost Nanebevzetí Panny Marie";
         if (dd == 6 && mm == 1) SVA = "Slavnost Zjevení Páně";

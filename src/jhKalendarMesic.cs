@@ -621,7 +621,7 @@ namespace NorreTec
 				StringFormat f = new StringFormat();
 				f.Alignment = StringAlignment.Center;
 				f.LineAlignment = StringAlignment.Center;
-				Font fnt = new Font(this.Font.Name, (float)m_FontSize, FontStyle.Bold | FontStyle.Italic);
+				Font fnt = new Font(this.Font.Name, m_FontSize, FontStyle.Bold | FontStyle.Italic);
 				// Nazvy dni
 				for (int i = 0; i < MaxCols; i++)
 				{
@@ -644,9 +644,9 @@ namespace NorreTec
 					}
 				}
 				// Vypocitam si velikost fontu
-				fnt = new Font(this.Font.Name, (float)m_FontSize / 1.1f);
+				fnt = new Font(this.Font.Name, m_FontSize / 1.1f);
 				Font subFont = new Font(this.Font.Name, (float)(m_FontSize / 3.2));
-				Font liturgieFont = new Font(this.Font.Name, (float)m_FontSize / 5);
+				Font smallFont = new Font(this.Font.Name, (float)m_FontSize / 5);
 
 				if (ShowButtons)
 				{
@@ -739,25 +739,25 @@ namespace NorreTec
 					{
 						AktualniLidskySvatky[Rects[weeknr, currentDay]] = jmeno;
 					}
-					string LiturgieText = "";
+					string JmenoText = "";
 					if (DrawNames)
 					{
 						if (jmeno != null)
 						{
 							g.DrawString(cislo.ToString(), fnt, foreBr, new RectangleF(Rects[weeknr, currentDay].X, Rects[weeknr, currentDay].Y, Rects[weeknr, currentDay].Width, (float)(2.0 * Rects[weeknr, currentDay].Height / 3.0)), f);
 							if (isNarodni) foreBr = StatForeBrush;
-							LiturgieText = jmeno.Jmeno;
-							SizeF len = g.MeasureString(LiturgieText, subFont);
+							JmenoText = jmeno.Jmeno;
+							SizeF len = g.MeasureString(JmenoText, subFont);
 							// If the name would overflow the cell in subFont, the smaller
-							// liturgieFont (FontSize / 5) is used instead. The number keeps the
+							// smallFont (FontSize / 5) is used instead. The number keeps the
 							// top two thirds of the cell and the name takes the bottom third.
 							if (Rects[weeknr, currentDay].Width < len.Width)
 							{
-								g.DrawString(LiturgieText, liturgieFont, foreBr, new RectangleF(Rects[weeknr, currentDay].X, Rects[weeknr, currentDay].Y + (float)(2.0 * Rects[weeknr, currentDay].Height / 3.0), Rects[weeknr, currentDay].Width, (float)(Rects[weeknr, currentDay].Height / 3.0)), f);
+								g.DrawString(JmenoText, smallFont, foreBr, new RectangleF(Rects[weeknr, currentDay].X, Rects[weeknr, currentDay].Y + (float)(2.0 * Rects[weeknr, currentDay].Height / 3.0), Rects[weeknr, currentDay].Width, (float)(Rects[weeknr, currentDay].Height / 3.0)), f);
 							}
 							else
 							{
-								g.DrawString(LiturgieText, subFont, foreBr, new RectangleF(Rects[weeknr, currentDay].X, Rects[weeknr, currentDay].Y + (float)(2.0 * Rects[weeknr, currentDay].Height / 3.0), Rects[weeknr, currentDay].Width, (float)(Rects[weeknr, currentDay].Height / 3.0)), f);
+								g.DrawString(JmenoText, subFont, foreBr, new RectangleF(Rects[weeknr, currentDay].X, Rects[weeknr, currentDay].Y + (float)(2.0 * Rects[weeknr, currentDay].Height / 3.0), Rects[weeknr, currentDay].Width, (float)(Rects[weeknr, currentDay].Height / 3.0)), f);
 							}
 						}
 						else
@@ -828,7 +828,7 @@ namespace NorreTec
 					// Bude tu krestanský svatek
 					KrestanskejSvatek ks = AktualniKrestanskySvatky[r] as KrestanskejSvatek;
 					// Bude tu lidsky svatek
-					LidskejSvatek Liturgie = AktualniLidskySvatky[r] as LidskejSvatek;
+					LidskejSvatek jmeno = AktualniLidskySvatky[r] as LidskejSvatek;
 					FoundG = true;
 					// Zobrazit nejakou informaci?
 					string s = ""; // Text
@@ -843,11 +843,11 @@ namespace NorreTec
 						s += Translate.T("Christian holiday : ") + Translate.T(ks.Jmeno);
 						Date = ks.Den;
 					}
-					if (Liturgie != null)
+					if (jmeno != null)
 					{
 						if (ss != null || ks != null) s += "\r\n";
-						s += Translate.T("Name day : ") + Liturgie.VsechnyJmena;
-						Date = Liturgie.Den;
+						s += Translate.T("Name day : ") + jmeno.VsechnyJmena;
+						Date = jmeno.Den;
 					}
 					if (s != "")
 					{

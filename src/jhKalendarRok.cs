@@ -163,7 +163,7 @@ namespace NorreTec
             {
                 // 3.2258… is 100 / 31, so 31 columns share the width. Example: Width 621 gives 6.2
                 // per percent, each column (int)20.0 = 20 px, rWidth 620.
-                this.ColSizes[zz] = (int)(3.225806451612903 * PomWidth);
+                this.ColSizes[zz] = (int)(100.0 / MaxCols * PomWidth);
 
                 this.rWidth += this.ColSizes[zz];
             }
@@ -172,7 +172,7 @@ namespace NorreTec
             {
                 // 25 rows of 4 % fill the whole height. Example: Height 501 gives 5.0, so each row
                 // is 20 px.
-                this.RowSizes[zz] = (int)(4 * PomHeight);
+                this.RowSizes[zz] = (int)(100.0 / MaxRows * PomHeight);
 
                 this.rHeight += this.RowSizes[zz];
             }
@@ -266,41 +266,39 @@ namespace NorreTec
                 StringFormat SF = new StringFormat();
                 SF.Alignment = StringAlignment.Center;
                 SF.LineAlignment = StringAlignment.Center;
-                Font fnt = new Font(this.Font.Name, (float)this.m_FontSize, FontStyle.Bold | FontStyle.Italic);
+                Font fnt = new Font(this.Font.Name, this.m_FontSize, FontStyle.Bold | FontStyle.Italic);
                 
                 for (int t = 0; t < 12; t++)
                 {
-                    // Here Col is a row index: row 2, 10 or 18 (weekday header under each title
-                    // row).
-                    int Col = 2 + (t % 3) * 8;
+                    // Row 2, 10 or 18: the weekday header under each title row.
+                    int Row = 2 + (t % 3) * 8;
 
                     for (int r = 0; r < 7; r++)
                     {
-                        // Here Row is a column offset. Since t % 3 and t % 4 together take all 12
-                        // combinations for t = 0..11, every one of the twelve headers is painted
-                        // exactly once.
-                        int Row = r + (t % 4) * 8;
+                        // Since t % 3 and t % 4 together take all 12 combinations for t = 0..11,
+                        // every one of the twelve headers is painted exactly once.
+                        int Col = r + (t % 4) * 8;
 
                         if (DnyShort[r] == "Sa")
                         {
-                            g.FillRectangle(sbSobotaBackColor, this.Rects[Col, Row]);
-                            g.DrawString(Translate.T(DnyShort[r]), fnt, sbSobotaForeColor, new RectangleF(this.Rects[Col, Row].X, this.Rects[Col, Row].Y, this.Rects[Col, Row].Width, this.Rects[Col, Row].Height), SF);
+                            g.FillRectangle(sbSobotaBackColor, this.Rects[Row, Col]);
+                            g.DrawString(Translate.T(DnyShort[r]), fnt, sbSobotaForeColor, new RectangleF(this.Rects[Row, Col].X, this.Rects[Row, Col].Y, this.Rects[Row, Col].Width, this.Rects[Row, Col].Height), SF);
                         }
                         else if (DnyShort[r] == "Su")
                         {
-                            g.FillRectangle(sbNedeleBackColor, this.Rects[Col, Row]);
-                            g.DrawString(Translate.T(DnyShort[r]), fnt, sbNedeleForeColor, new RectangleF(this.Rects[Col, Row].X, this.Rects[Col, Row].Y, this.Rects[Col, Row].Width, this.Rects[Col, Row].Height), SF);
+                            g.FillRectangle(sbNedeleBackColor, this.Rects[Row, Col]);
+                            g.DrawString(Translate.T(DnyShort[r]), fnt, sbNedeleForeColor, new RectangleF(this.Rects[Row, Col].X, this.Rects[Row, Col].Y, this.Rects[Row, Col].Width, this.Rects[Row, Col].Height), SF);
                         }
                         else
                         {
-                            g.FillRectangle(sbNormalBackColor, this.Rects[Col, Row]);
-                            g.DrawString(Translate.T(DnyShort[r]), fnt, sbNormalForeColor, new RectangleF(this.Rects[Col, Row].X, this.Rects[Col, Row].Y, this.Rects[Col, Row].Width, this.Rects[Col, Row].Height), SF);
+                            g.FillRectangle(sbNormalBackColor, this.Rects[Row, Col]);
+                            g.DrawString(Translate.T(DnyShort[r]), fnt, sbNormalForeColor, new RectangleF(this.Rects[Row, Col].X, this.Rects[Row, Col].Y, this.Rects[Row, Col].Width, this.Rects[Row, Col].Height), SF);
                         }
                     }
                 }
 
-                fnt = new Font(this.Font.Name, (float)this.m_FontSize / (float)1.1);
-                Font font_nejaky = new Font(this.Font.Name, (float)this.m_FontSize / (float)3.2);
+                fnt = new Font(this.Font.Name, this.m_FontSize / 1.1f);
+                Font font_Maly = new Font(this.Font.Name, this.m_FontSize / 3.2f);
                 Font font_Jmeno = new Font(this.Font.Name, (float)(this.m_FontSize / 5));
                 // The buttons are placed during painting so they follow the header width computed
                 // just before.
@@ -324,14 +322,14 @@ namespace NorreTec
                     // Month c sits in row band c % 3 (title at row 1, 9 or 17) and column block c
                     // / 3 (0, 8, 16 or 24). Example: June (c = 5) has its title at row 17, columns
                     // 8 to 14.
-                    int Col = 1 + (c % 3) * 8, Row = (c / 3) * 8;
+                    int Row = 1 + (c % 3) * 8, Col = (c / 3) * 8;
                     DateTime DenStart = new DateTime(this.m_StartDate.Year, c + 1, 1);
 
                     g.DrawString(Translate.T(Mesice[c]) + " " + DenStart.Year.ToString(), fnt, sbNormalForeColor, new RectangleF(Rects[(c % 3) * 8 + 1, (c / 3) * 8].X, this.Rects[(c % 3) * 8 + 1, (c / 3) * 8].Y, this.Rects[(c % 3) * 8 + 1, (c / 3) * 8].Width, this.Rects[(c % 3) * 8 + 1, (c / 3) * 8].Height), SF);
 
                     for (int r = 1; r <= DateTime.DaysInMonth(this.m_StartDate.Year, c + 1); r++)
                     {
-                        int PocetDne = 0;
+                        int DenVTydnu = 0;
                         Brush sb = sbNormalBackColor, sbs = sbNormalForeColor;
                         Color dbc = NormalBackColor;
 
@@ -339,26 +337,26 @@ namespace NorreTec
                         // columns.
                         switch (DenStart.DayOfWeek)
                         {
-                            case DayOfWeek.Monday: PocetDne = 0; break;
-                            case DayOfWeek.Tuesday: PocetDne = 1; break;
-                            case DayOfWeek.Wednesday: PocetDne = 2; break;
-                            case DayOfWeek.Thursday: PocetDne = 3; break;
-                            case DayOfWeek.Friday: PocetDne = 4; break;
-                            case DayOfWeek.Saturday: PocetDne = 5; sb = sbSobotaBackColor; sbs = sbSobotaForeColor; dbc = SobotaBackColor; break;
-                            case DayOfWeek.Sunday: PocetDne = 6; sb = sbNedeleBackColor; sbs = sbNedeleForeColor; dbc = NedeleBackColor; break;
+                            case DayOfWeek.Monday: DenVTydnu = 0; break;
+                            case DayOfWeek.Tuesday: DenVTydnu = 1; break;
+                            case DayOfWeek.Wednesday: DenVTydnu = 2; break;
+                            case DayOfWeek.Thursday: DenVTydnu = 3; break;
+                            case DayOfWeek.Friday: DenVTydnu = 4; break;
+                            case DayOfWeek.Saturday: DenVTydnu = 5; sb = sbSobotaBackColor; sbs = sbSobotaForeColor; dbc = SobotaBackColor; break;
+                            case DayOfWeek.Sunday: DenVTydnu = 6; sb = sbNedeleBackColor; sbs = sbNedeleForeColor; dbc = NedeleBackColor; break;
                         }
                         // Week row within the band, where 2 is the first row under the weekday
                         // header. Example: the 1st on a Wednesday gives (1 + 5 − 2) / 7 = 0, so
                         // row 2; the following Monday the 6th gives (6 + 7 − 2) / 7 = 1, so row 3.
                         // The 31st on a Monday gives 5 → row 7, still inside the 8-row band.
-                        int radek = 2 + (DenStart.Day + (7 - PocetDne) - 2) / 7;
-                        bool SetLitSvFontColor = false;
+                        int radek = 2 + (DenStart.Day + (7 - DenVTydnu) - 2) / 7;
+                        bool SetStatniSvFontColor = false;
                         StatniSvatek ss = StatniSvatek.Get(DenStart);
 
                         if (ss != null)
                         {
                             sbs = sbStatniSvatekForeColor;
-                            this.AktualniStatniSvatky[this.Rects[Col + radek, Row + PocetDne]] = ss;
+                            this.AktualniStatniSvatky[this.Rects[Row + radek, Col + DenVTydnu]] = ss;
                         }
 
                         KrestanskejSvatek ks = KrestanskejSvatek.Get(DenStart);
@@ -369,16 +367,16 @@ namespace NorreTec
                             // With both holiday kinds the day number keeps the Christian colour,
                             // while the name-day text below switches to the national colour.
                             if (ss != null)
-                                SetLitSvFontColor = true; // pri statnim i krestanskem svatku => svatky; cervene, inak podle statního svátku
+                                SetStatniSvFontColor = true; // pri statnim i krestanskem svatku => svatky; cervene, inak podle statního svátku
                             sbs = sbKrestSvatekForeColor;
                             
-                            this.AktualniKrestanskySvatky[this.Rects[Col + radek, Row + PocetDne]] = ks;
+                            this.AktualniKrestanskySvatky[this.Rects[Row + radek, Col + DenVTydnu]] = ks;
                         }
 
                         LidskejSvatek ls = LidskejSvatek.Get(DenStart);
                         if (ls != null)
                         {
-                            this.AktualniLidskySvatky[this.Rects[Col + radek, Row + PocetDne]] = ls;
+                            this.AktualniLidskySvatky[this.Rects[Row + radek, Col + DenVTydnu]] = ls;
                         }
                         
                         if (DenStart.Year == this.m_SelectedDay.Year && DenStart.Month == this.m_SelectedDay.Month && DenStart.Day == this.m_SelectedDay.Day)
@@ -391,12 +389,12 @@ namespace NorreTec
 
                             if (this.SetCurrPos)
                             {
-                                Cursor.Position = this.PointToScreen(new Point(this.Rects[Col + radek, Row + PocetDne].X + this.Rects[Col + radek, Row + PocetDne].Width / 2, this.Rects[Col + radek, Row + PocetDne].Y + this.Rects[Col + radek, Row + PocetDne].Height / 2));
+                                Cursor.Position = this.PointToScreen(new Point(this.Rects[Row + radek, Col + DenVTydnu].X + this.Rects[Row + radek, Col + DenVTydnu].Width / 2, this.Rects[Row + radek, Col + DenVTydnu].Y + this.Rects[Row + radek, Col + DenVTydnu].Height / 2));
                                 this.SetCurrPos = false;
                             }
                         }
 
-                        g.FillRectangle(sb, this.Rects[Col + radek, Row + PocetDne]);
+                        g.FillRectangle(sb, this.Rects[Row + radek, Col + DenVTydnu]);
 
                         // Drawn after the fill so the fill cannot cover the outline of today.
                         if (DenStart.Year == this.m_Today.Year && DenStart.Month == this.m_Today.Month && DenStart.Day == this.m_Today.Day)
@@ -404,7 +402,7 @@ namespace NorreTec
                             // zvýraznit dnešní den
                             dbc = TodayBackColor;
                             Pen p = new Pen(sbTodayBackColor,5.0f);
-                            g.DrawRectangle(p, this.Rects[Col + radek, Row + PocetDne]);
+                            g.DrawRectangle(p, this.Rects[Row + radek, Col + DenVTydnu]);
                         }
 
                         String Jmeniny = "";
@@ -415,41 +413,41 @@ namespace NorreTec
                             {
                                 // With a name day the number takes the upper two thirds and the
                                 // name the lower third.
-                                g.DrawString(r.ToString(), fnt, sbs, new RectangleF(this.Rects[Col + radek, Row + PocetDne].X, this.Rects[Col + radek, Row + PocetDne].Y, this.Rects[Col + radek, Row + PocetDne].Width, (float)(this.Rects[Col + radek, Row + PocetDne].Height * 2.0 / 3.0)), SF);
+                                g.DrawString(r.ToString(), fnt, sbs, new RectangleF(this.Rects[Row + radek, Col + DenVTydnu].X, this.Rects[Row + radek, Col + DenVTydnu].Y, this.Rects[Row + radek, Col + DenVTydnu].Width, (float)(this.Rects[Row + radek, Col + DenVTydnu].Height * 2.0 / 3.0)), SF);
 
-                                if (SetLitSvFontColor)
+                                if (SetStatniSvFontColor)
                                     sbs = sbStatniSvatekForeColor;
 
                                 Jmeniny = ls.Jmeno;
-                                SizeF sz = g.MeasureString(Jmeniny, font_nejaky);
+                                SizeF sz = g.MeasureString(Jmeniny, font_Maly);
 
 
                                 // Measured with the larger small font; if it does not fit, the
                                 // even smaller one is used. Note m_FontSize / 5 is integer
                                 // division, so 12 gives 2.
-                                if (this.Rects[Col + radek, Row + PocetDne].Width < sz.Width)
+                                if (this.Rects[Row + radek, Col + DenVTydnu].Width < sz.Width)
                                 {
-                                    g.DrawString(Jmeniny, font_Jmeno, sbs, new RectangleF(this.Rects[Col + radek, Row + PocetDne].X, this.Rects[Col + radek, Row + PocetDne].Y + (float)(this.Rects[Col + radek, Row + PocetDne].Height * 2.0 / 3.0), this.Rects[Col + radek, Row + PocetDne].Width, (float)(this.Rects[Col + radek, Row + PocetDne].Height / 3.0)), SF);
+                                    g.DrawString(Jmeniny, font_Jmeno, sbs, new RectangleF(this.Rects[Row + radek, Col + DenVTydnu].X, this.Rects[Row + radek, Col + DenVTydnu].Y + (float)(this.Rects[Row + radek, Col + DenVTydnu].Height * 2.0 / 3.0), this.Rects[Row + radek, Col + DenVTydnu].Width, (float)(this.Rects[Row + radek, Col + DenVTydnu].Height / 3.0)), SF);
                                 }
                                 else
                                 {
-                                    g.DrawString(Jmeniny, font_nejaky, sbs, new RectangleF(this.Rects[Col + radek, Row + PocetDne].X, this.Rects[Col + radek, Row + PocetDne].Y + (float)(this.Rects[Col + radek, Row + PocetDne].Height * 2.0 / 3.0), this.Rects[Col + radek, Row + PocetDne].Width, (float)(this.Rects[Col + radek, Row + PocetDne].Height / 3.0)), SF);
+                                    g.DrawString(Jmeniny, font_Maly, sbs, new RectangleF(this.Rects[Row + radek, Col + DenVTydnu].X, this.Rects[Row + radek, Col + DenVTydnu].Y + (float)(this.Rects[Row + radek, Col + DenVTydnu].Height * 2.0 / 3.0), this.Rects[Row + radek, Col + DenVTydnu].Width, (float)(this.Rects[Row + radek, Col + DenVTydnu].Height / 3.0)), SF);
                                 }
 
                             }
                             else
-                                g.DrawString(r.ToString(), fnt, sbs, new RectangleF(this.Rects[Col + radek, Row + PocetDne].X, this.Rects[Col + radek, Row + PocetDne].Y, this.Rects[Col + radek, Row + PocetDne].Width, this.Rects[Col + radek, Row + PocetDne].Height), SF);
+                                g.DrawString(r.ToString(), fnt, sbs, new RectangleF(this.Rects[Row + radek, Col + DenVTydnu].X, this.Rects[Row + radek, Col + DenVTydnu].Y, this.Rects[Row + radek, Col + DenVTydnu].Width, this.Rects[Row + radek, Col + DenVTydnu].Height), SF);
 
                         }
                         else
                         {
-                            g.DrawString(r.ToString(), fnt, sbs, new RectangleF(this.Rects[Col + radek, Row + PocetDne].X, this.Rects[Col + radek, Row + PocetDne].Y, this.Rects[Col + radek, Row + PocetDne].Width, this.Rects[Col + radek, Row + PocetDne].Height), SF);
+                            g.DrawString(r.ToString(), fnt, sbs, new RectangleF(this.Rects[Row + radek, Col + DenVTydnu].X, this.Rects[Row + radek, Col + DenVTydnu].Y, this.Rects[Row + radek, Col + DenVTydnu].Width, this.Rects[Row + radek, Col + DenVTydnu].Height), SF);
                         }
 
 
                         // Records the cell as a clickable day; MouseDown looks it up by the same
                         // rectangle.
-                        this.AktualniDny[this.Rects[Col + radek, Row + PocetDne]] = DenStart;
+                        this.AktualniDny[this.Rects[Row + radek, Col + DenVTydnu]] = DenStart;
 
                         DenStart = DenStart.Add(new TimeSpan(1, 0, 0, 0));
                     }
@@ -522,7 +520,7 @@ namespace NorreTec
                     if (e.X >= r.X && e.X <= r.X + r.Width && e.Y >= r.Y && e.Y <= r.Y + r.Height)
                     {
                         // Whichever holiday is found last sets the date used as the tooltip title.
-                        DateTime denak = DateTime.Now;
+                        DateTime den = DateTime.Now;
                         // Tooltip
                         StatniSvatek ss = this.AktualniStatniSvatky[r] as StatniSvatek;
                         KrestanskejSvatek ks = this.AktualniKrestanskySvatky[r] as KrestanskejSvatek;
@@ -532,7 +530,7 @@ namespace NorreTec
                         if (ss != null)
                         {
                             t += Translate.T("National holiday: ") + Translate.T(ss.Jmeno);
-                            denak = ss.Den;
+                            den = ss.Den;
                         }
 
                         if (ss != null && ks != null)
@@ -541,7 +539,7 @@ namespace NorreTec
                         if (ks != null && ks.Jmeno != "")
                         {
                             t += Translate.T("Christian holiday : ") + Translate.T(ks.Jmeno);
-                            denak = ks.Den;
+                            den = ks.Den;
                         }
 
                         if (ls != null)
@@ -549,7 +547,7 @@ namespace NorreTec
                             if (ss != null || ks != null)
                                 t += "\r\n";
                             t += Translate.T("Name day : ") + ls.VsechnyJmena;
-                            denak = ls.Den;
+                            den = ls.Den;
                         }
                          
                         
@@ -574,9 +572,9 @@ namespace NorreTec
                             }
                             // The tooltip is re-shown only when the day changes, so mouse moves
                             // within the same cell do not restart it. It stays up for 20 s.
-                            if (!tooltip.Active || tooltip.ToolTipTitle != denak.ToString("dd.MM."))
+                            if (!tooltip.Active || tooltip.ToolTipTitle != den.ToString("dd.MM."))
                             {
-                                tooltip.ToolTipTitle = denak.ToString("dd.MM.");
+                                tooltip.ToolTipTitle = den.ToString("dd.MM.");
                                 tooltip.Show(t, this, x, y, 20000);
                             }
                         }

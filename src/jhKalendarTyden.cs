@@ -429,7 +429,7 @@ namespace NorreTec
                 AktualniKrestanskySvatky.Clear();
                 AktualniDny.Clear();
 
-                SolidBrush blackBrush = new SolidBrush(NormalForeColor);
+                SolidBrush normalForeColor = new SolidBrush(NormalForeColor);
                 SolidBrush sobotaForeColor = new SolidBrush(SobotaForeColor);
                 SolidBrush nedeleForeColor = new SolidBrush(NedeleForeColor);
                 SolidBrush dnesForeColor = new SolidBrush(DnesForeColor);
@@ -444,15 +444,15 @@ namespace NorreTec
                 SolidBrush svatekBackColor = new SolidBrush(StatniSvatekBackColor);
                 SolidBrush todayBackColor = new SolidBrush(TodayBackColor);
 
-                StringFormat sfLiturgTopLeft = new StringFormat();
-                sfLiturgTopLeft.Alignment = StringAlignment.Near;
-                sfLiturgTopLeft.LineAlignment = StringAlignment.Near;
-                StringFormat sfLiturgBottomLeft = new StringFormat();
-                sfLiturgBottomLeft.Alignment = StringAlignment.Near;
-                sfLiturgBottomLeft.LineAlignment = StringAlignment.Far;
-                StringFormat sfLiturgCenterLeft = new StringFormat();
-                sfLiturgCenterLeft.Alignment = StringAlignment.Near;
-                sfLiturgCenterLeft.LineAlignment = StringAlignment.Center;
+                StringFormat sfTopLeft = new StringFormat();
+                sfTopLeft.Alignment = StringAlignment.Near;
+                sfTopLeft.LineAlignment = StringAlignment.Near;
+                StringFormat sfBottomLeft = new StringFormat();
+                sfBottomLeft.Alignment = StringAlignment.Near;
+                sfBottomLeft.LineAlignment = StringAlignment.Far;
+                StringFormat sfCenterLeft = new StringFormat();
+                sfCenterLeft.Alignment = StringAlignment.Near;
+                sfCenterLeft.LineAlignment = StringAlignment.Center;
                 StringFormat sf = new StringFormat();
                 sf.Alignment = StringAlignment.Center;
                 sf.LineAlignment = StringAlignment.Center;
@@ -470,7 +470,6 @@ namespace NorreTec
                 {
                     date += new TimeSpan(1, 0, 0, 0); i++;
                 };
-                int m = date.Month;
                 int x = buttonLeft.Width + buttonLeft.Location.X + 1;
                 // The header names the Monday's month. When the Sunday six days later falls in
                 // another month, "/" and that month are appended, and the year shown is always the
@@ -482,7 +481,7 @@ namespace NorreTec
 
                 g.DrawString(s,
                     dofont
-                    , blackBrush
+                    , normalForeColor
                     , new RectangleF(x,
                     Rects[0, 0].Y, buttonRight.Location.X - x,
                     Rects[0, 0].Height), sf
@@ -505,7 +504,7 @@ namespace NorreTec
                     {
                         g.FillRectangle(sobotaBackColor, Rects[i + 1, 0]);
                         g.DrawString(String.Format("{0,2} {1}", dt.Day, Translate.T(DnyShort[i])), dofont, sobotaForeColor
-                            , new RectangleF(Rects[i + 1, 0].X, Rects[i + 1, 0].Y, Rects[i + 1, 0].Width, Rects[i + 1, 0].Height), sfLiturgTopLeft);
+                            , new RectangleF(Rects[i + 1, 0].X, Rects[i + 1, 0].Y, Rects[i + 1, 0].Width, Rects[i + 1, 0].Height), sfTopLeft);
                     }
                     else
                     {
@@ -513,48 +512,47 @@ namespace NorreTec
                         {
                             g.FillRectangle(nedeleBackColor, Rects[i + 1, 0]);
                             g.DrawString(String.Format("{0,2} {1}", dt.Day, Translate.T(DnyShort[i])), dofont, nedeleForeColor,
-                                new RectangleF(Rects[i + 1, 0].X, Rects[i + 1, 0].Y, Rects[i + 1, 0].Width, Rects[i + 1, 0].Height), sfLiturgTopLeft);
+                                new RectangleF(Rects[i + 1, 0].X, Rects[i + 1, 0].Y, Rects[i + 1, 0].Width, Rects[i + 1, 0].Height), sfTopLeft);
                         }
                         else
                         {
                             g.FillRectangle(normalBackColor, Rects[i + 1, 0]);
-                            g.DrawString(String.Format("{0,2} {1}", dt.Day, Translate.T(DnyShort[i])), dofont, blackBrush,
-                                new RectangleF(Rects[i + 1, 0].X, Rects[i + 1, 0].Y, Rects[i + 1, 0].Width, Rects[i + 1, 0].Height), sfLiturgTopLeft);
+                            g.DrawString(String.Format("{0,2} {1}", dt.Day, Translate.T(DnyShort[i])), dofont, normalForeColor,
+                                new RectangleF(Rects[i + 1, 0].X, Rects[i + 1, 0].Y, Rects[i + 1, 0].Width, Rects[i + 1, 0].Height), sfTopLeft);
                         }
                     }
 
-                    int icol = 0;
                     int irow = 0;
+                    int icol = 0;
                     // Column 0 of Rects is used only for row headers, and the day cells sit in the
-                    // row index set by icol, from 1 for Monday to 7 for Sunday. Rects is indexed
-                    // [row, col] even though the names say col and row.
+                    // row index set by irow, from 1 for Monday to 7 for Sunday.
                     switch (dt.DayOfWeek)
                     {
                         case DayOfWeek.Monday:
-                            icol = 1;
+                            irow = 1;
                             break;
                         case DayOfWeek.Tuesday:
-                            icol = 2;
+                            irow = 2;
                             break;
                         case DayOfWeek.Wednesday:
-                            icol = 3;
+                            irow = 3;
                             break;
                         case DayOfWeek.Thursday:
-                            icol = 4;
+                            irow = 4;
                             break;
                         case DayOfWeek.Friday:
-                            icol = 5;
+                            irow = 5;
                             break;
                         case DayOfWeek.Saturday:
-                            icol = 6;
+                            irow = 6;
                             break;
                         case DayOfWeek.Sunday:
-                            icol = 7;
+                            irow = 7;
                             break;
                     }
 
                     Brush b = normalBackColor;
-                    Brush bf = blackBrush;
+                    Brush bf = normalForeColor;
                     Color cf = NormalBackColor;
                     switch (dt.DayOfWeek)
                     {
@@ -571,49 +569,47 @@ namespace NorreTec
                     }
 
                     String s0 = "";
-                    irow = 0;
+                    icol = 0;
 
                     if (m_DrawNames)
                     {
-                        LidskejSvatek ls = null;
-                        ls = LidskejSvatek.Get(dt);
+                        LidskejSvatek ls = LidskejSvatek.Get(dt);
 
                         if (ls != null)
                         {
                             s0 = ls.VsechnyJmena;
-                            SizeF sfLiturgs = g.MeasureString(s0, smallFont);
+                            SizeF namesSize = g.MeasureString(s0, smallFont);
 
                             // If the names measured in smallFont are wider than the cell,
                             // verysmallFont is used instead. Either way the names go in the bottom
-                            // half of cell [icol, 0].
-                            if (Rects[icol, irow].Width < sfLiturgs.Width)
+                            // half of cell [irow, 0].
+                            if (Rects[irow, icol].Width < namesSize.Width)
                             {
                                 g.DrawString(s0, verysmallFont, bf ,
                                     new RectangleF(
-                                    Rects[icol, irow].X + 2,
-                                    Rects[icol, irow].Y + (float)(Rects[icol, irow].Height / 2.0),
-                                    Rects[icol, irow].Width - 2,
-                                    (float)(Rects[icol, irow].Height / 2.0)), sfLiturgBottomLeft
+                                    Rects[irow, icol].X + 2,
+                                    Rects[irow, icol].Y + (float)(Rects[irow, icol].Height / 2.0),
+                                    Rects[irow, icol].Width - 2,
+                                    (float)(Rects[irow, icol].Height / 2.0)), sfBottomLeft
                                 );
                             }
                             else
                             {
                                 g.DrawString(s0, smallFont, bf,
                                     new RectangleF(
-                                    Rects[icol, irow].X + 2,
-                                    Rects[icol, irow].Y + (float)(Rects[icol, irow].Height / 2.0),
-                                    Rects[icol, irow].Width - 2,
-                                    (float)(Rects[icol, irow].Height / 2.0)), sfLiturgBottomLeft
+                                    Rects[irow, icol].X + 2,
+                                    Rects[irow, icol].Y + (float)(Rects[irow, icol].Height / 2.0),
+                                    Rects[irow, icol].Width - 2,
+                                    (float)(Rects[irow, icol].Height / 2.0)), sfBottomLeft
                                 );
                             }
                         }
                     }
 
                     // Kontrola zde statniho svatku
-                    bool BeSvatek = false;
-                    irow = 1;
-                    String Liturgs = "";
-                    String Liturgs1 = "";
+                    icol = 1;
+                    String statniText = "";
+                    String krestText = "";
                     StatniSvatek ss = StatniSvatek.Get(dt);
                     if (ss != null)
                     {
@@ -621,65 +617,58 @@ namespace NorreTec
                         // Holiday maps are keyed by the cell Rectangle, and Rectangle compares by
                         // value. Cells recomputed later with the same bounds therefore still find
                         // these entries.
-                        AktualniStatniSvatky[Rects[icol, irow]] = ss;
-                        Liturgs += Translate.T("National holiday: ") + Translate.T(ss.Jmeno) + " - " + Translate.T(ss.Popis);
+                        AktualniStatniSvatky[Rects[irow, icol]] = ss;
+                        statniText += Translate.T("National holiday: ") + Translate.T(ss.Jmeno) + " - " + Translate.T(ss.Popis);
                     }
 
                     KrestanskejSvatek ks = KrestanskejSvatek.Get(dt);
                     if ((ks != null) && (ks.Jmeno != ""))
                     {
-                        if (ss != null) BeSvatek = true;
                         bf = krestForeColor;
-                        AktualniKrestanskySvatky[Rects[icol, irow]] = ks;
-
-                        if ((ks != null) && (ks.Jmeno != ""))
-                        {
-                            Liturgs1 += Translate.T("Christian holiday : ") + Translate.T(ks.Jmeno);
-                        }
+                        AktualniKrestanskySvatky[Rects[irow, icol]] = ks;
+                        krestText += Translate.T("Christian holiday : ") + Translate.T(ks.Jmeno);
                     }
 
                     // Dates are compared by year, month and day only, because SelectedDay and
                     // Today keep the time of day they were set with.
                     if ((dt.Year == SelectedDay.Year) && (dt.Month == SelectedDay.Month) && (dt.Day == SelectedDay.Day))
                     {
-                        HatchBrush hpselBrush = new HatchBrush(HatchStyle.ForwardDiagonal, SelectedBackColor, cf);
-                        b = hpselBrush;
+                        HatchBrush selectedBrush = new HatchBrush(HatchStyle.ForwardDiagonal, SelectedBackColor, cf);
+                        b = selectedBrush;
                     }
 
                     // Fill before drawing the today frame and texts, so that the fill does not
                     // paint over them.
-                    g.FillRectangle(b, Rects[icol, irow]);
+                    g.FillRectangle(b, Rects[irow, icol]);
                     if ((dt.Year == Today.Year) && (dt.Month == Today.Month) && (dt.Day == Today.Day))
                     {
                         cf = TodayBackColor;
-                        Pen pNozz = new Pen(todayBackColor, 6);
-                        g.DrawRectangle(pNozz, Rects[icol, irow]);
+                        Pen todayPen = new Pen(todayBackColor, 6);
+                        g.DrawRectangle(todayPen, Rects[irow, icol]);
                     }
 
-                    if (Liturgs != "")
+                    if (statniText != "")
                     {
-                        g.DrawString(Liturgs, verysmallFont, svatekForeColor
+                        g.DrawString(statniText, verysmallFont, svatekForeColor
                             , new RectangleF(
-                            Rects[icol, irow].X + 2, Rects[icol, irow].Y,
-                            Rects[icol, irow].Width - 2, Rects[icol, irow].Height / 2), sfLiturgCenterLeft);
+                            Rects[irow, icol].X + 2, Rects[irow, icol].Y,
+                            Rects[irow, icol].Width - 2, Rects[irow, icol].Height / 2), sfCenterLeft);
                     }
 
-                    if (Liturgs1 != "")
+                    if (krestText != "")
                     {
-                        g.DrawString(Liturgs1, verysmallFont, krestForeColor,
+                        g.DrawString(krestText, verysmallFont, krestForeColor,
                             new RectangleF(
-                            Rects[icol, irow].X + 2, (Rects[icol, irow].Y + Rects[icol, irow].Height / 2),
-                            Rects[icol, irow].Width - 2, Rects[icol, irow].Height / 2), sfLiturgCenterLeft
+                            Rects[irow, icol].X + 2, (Rects[irow, icol].Y + Rects[irow, icol].Height / 2),
+                            Rects[irow, icol].Width - 2, Rects[irow, icol].Height / 2), sfCenterLeft
                             );
                     }
 
 
                     // Both cells of a day map to its date, so a click on either one selects it in
                     // MouseDown.
-                    AktualniDny[Rects[icol, 0]] = dt;
-                    AktualniDny[Rects[icol, 1]] = dt;
-
-                    dt += new TimeSpan(1, 0, 0, 0);
+                    AktualniDny[Rects[irow, 0]] = dt;
+                    AktualniDny[Rects[irow, 1]] = dt;
                 };
 
                 if (ShowButtons)
@@ -762,7 +751,6 @@ namespace NorreTec
                 if((DateTime.Now-SelectedDay).Hours<=24)
                 {
                     Today = SelectedDay = DateTime.Now;
-                    SelectedDay = Today;
                     this.Invalidate(true);
                 }
                 // Listeners are notified at each midnight, whether or not the selection was moved.
