@@ -5,7 +5,7 @@ using NorreTec;
 namespace NorreTec
 {
 	/// <summary>
-	/// KrestanskejSvatek is a statendary week's mark, not linked with the
+	/// KrestanskejSvatek is a standard week's mark, not linked with the
 	/// year, since it is supposed the years are from 01.01.2000.
 	/// </summary>
 	public class KrestanskejSvatek

@@ -6,7 +6,7 @@ using NorreTec;
 namespace NorreTec
 {
 	/// <summary>
-	/// LidskejSvatek is a statendary week's mark, not linked with the
+	/// LidskejSvatek is a standard week's mark, not linked with the
 	/// year, since it is supposed the years are from 01.01.2000.
 	/// </summary>
 	public class LidskejSvatek
@@ -100,7 +100,7 @@ namespace NorreTec
 					try
 					{
 						DateTime dt = DateTime.Parse(date, ci);
-						LidskejSvatek sv = new LidskejSvatek(jmeno, desc, dt, VsechnyJmena);
+						new LidskejSvatek(jmeno, desc, dt, VsechnyJmena);
 					}
 					catch
 					{

@@ -6,7 +6,7 @@ using NorreTec;
 namespace NorreTec
 {
 	/// <summary>
-	/// StatniSvatek is a statendary week's mark, not linked with the
+	/// StatniSvatek is a standard week's mark, not linked with the
 	/// year, since it is supposed the years are from 01.01.2000.
 	/// </summary>
 	public class StatniSvatek
@@ -88,7 +88,7 @@ namespace NorreTec
 					try
 					{
 						DateTime dt = DateTime.Parse(date, ci);
-						StatniSvatek sv = new StatniSvatek(name, desc, dt);
+						new StatniSvatek(name, desc, dt);
 					}
 					catch
 					{

@@ -44,9 +44,9 @@ namespace NorreTec
 			InitializeComponent();
 			// Handlers are attached only after InitializeComponent, because the calendar fields
 			// are null until then.
-			jhKalendarTyden1.SelectionWasChanged += SelecteddateChanged;
-			jhKalendarMesic1.SelectionWasChanged += SelecteddateChanged;
-			jhKalendarRok1.SelectionWasChanged += SelecteddateChanged;
+			jhKalendarTyden1.SelectionWasChanged += SelectedDateChanged;
+			jhKalendarMesic1.SelectionWasChanged += SelectedDateChanged;
+			jhKalendarRok1.SelectionWasChanged += SelectedDateChanged;
 			SetTexts();
 			LoadLicence();
 			SetIconText(jhKalendarRok1.GetSelected());
@@ -55,7 +55,7 @@ namespace NorreTec
 		public void SetTexts()
 		{
 			// Inited is cleared while texts change so that setting comboBoxJazyk.SelectedIndex
-			// below does not re-enter comboBox1_SelectedIndexChanged and loop back here.
+			// below does not re-enter comboBoxJazyk_SelectedIndexChanged and loop back here.
 			Inited = false;
 			tabPageMesic.Text = Translate.T("Month");
 			tabPageRok.Text = Translate.T("Year");
@@ -86,7 +86,7 @@ namespace NorreTec
 		/// Any view's selection is pushed to all three, including the sender, so the year, month
 		/// and week views always show the same day.
 		/// </summary>
-		private void SelecteddateChanged(object sender, DateTime dt)
+		private void SelectedDateChanged(object sender, DateTime dt)
 		{
 			jhKalendarTyden1.SelectDay(dt);
 			jhKalendarMesic1.SelectDay(dt);
@@ -104,11 +104,9 @@ namespace NorreTec
 
 		public string GetInfo()
 		{
-			string s = "";
-			s = "( " + Translate.T("Today") + ": " + jhKalendarRok1.GetToday().ToShortDateString() +
+			return "( " + Translate.T("Today") + ": " + jhKalendarRok1.GetToday().ToShortDateString() +
 			    "  -  " + Translate.T("Selected Day") + ": " + jhKalendarRok1.GetSelected().ToShortDateString() +
 			    " )   ";
-			return s;
 		}
 
 		public string TranslateT(string txt)
@@ -116,7 +114,7 @@ namespace NorreTec
 			return Translate.T(txt);
 		}
 
-		private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
+		private void comboBoxJazyk_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			// Skips changes that SetTexts makes itself.
 			if (!Inited) return;
@@ -219,7 +217,6 @@ namespace NorreTec
 		/// </summary>
 		public bool FindName(string name)
 		{
-			System.Globalization.CultureInfo ci = new System.Globalization.CultureInfo("en-US");
 			DateTime dt = DateTime.Now;
 			bool found = false;
 			try
@@ -288,7 +285,6 @@ namespace NorreTec
 			StatniSvatek svatek =StatniSvatek.Table[Translate.CurrentLang][StatniSvatek.Key(dt)] as StatniSvatek;
 			KrestanskejSvatek ksvatek = KrestanskejSvatek.Table[KrestanskejSvatek.Key(dt)] as KrestanskejSvatek;
 			LidskejSvatek jmena = LidskejSvatek.Table[Translate.CurrentLang][LidskejSvatek.Key(dt)] as LidskejSvatek;
-			bool s = true;
 			string ss = "";
 			if (svatek != null)
 			{
@@ -502,7 +498,7 @@ namespace NorreTec
 			this.comboBoxJazyk.Name = "comboBoxJazyk";
 			this.comboBoxJazyk.Size = new System.Drawing.Size(78, 20);
 			this.comboBoxJazyk.TabIndex = 1;
-			this.comboBoxJazyk.SelectedIndexChanged += new System.EventHandler(this.comboBox1_SelectedIndexChanged);
+			this.comboBoxJazyk.SelectedIndexChanged += new System.EventHandler(this.comboBoxJazyk_SelectedIndexChanged);
 			// 
 			// timer1
 			// 

@@ -48,7 +48,7 @@ namespace NorreTec
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
         }
